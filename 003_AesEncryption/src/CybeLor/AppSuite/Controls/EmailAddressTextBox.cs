@@ -1,0 +1,53 @@
+using CybeLor.Controls;
+using CybeLor.IO;
+using System;
+using System.Text.RegularExpressions;
+
+namespace CybeLor.AppSuite.Controls;
+
+/// <summary>
+/// <see cref="UriTextBox"/> which support only email address ('mailto:' URI scheme).
+/// </summary>
+class EmailAddressTextBox : UriTextBox
+{
+	// Static fields.
+	static readonly Regex EmailAddressPathRegex = new Regex(Global.Run(static () =>
+	{
+		const char hyphen = '-';
+		const char dot = '.';
+		const char at = '@';
+		var name1 = $@"(?<=^|@)[\p{{L}}-[{hyphen}]][\p{{L}}\p{{N}}{hyphen}]*(?=$|{at})";
+		var name2 = $@"(?<=^|{dot}|{at}){name1}(?=$|{dot}|{at})";
+		return $"{name2}({dot}{name2})*{at}{name2}({dot}{name2})*";
+	}));
+
+
+	/// <summary>
+	/// Initialize new <see cref="EmailAddressTextBox"/> instance.
+	/// </summary>
+	public EmailAddressTextBox()
+	{
+		this.DefaultUriScheme = Uri.UriSchemeMailto;
+	}
+
+
+	/// <inheritdoc/>
+	protected override string? ConvertToText(Uri? obj)
+	{
+		var text = base.ConvertToText(obj);
+		if (text?.StartsWith(Uri.UriSchemeMailto) == true)
+			return text[7..];
+		return text;
+	}
+
+
+	/// <inheritdoc/>
+	protected override bool TryConvertToObject(string? text, out Uri? obj)
+	{
+		if (!base.TryConvertToObject(text, out obj) || obj is null)
+			return false;
+		if (!EmailAddressPathRegex.IsMatch(obj.AbsolutePath) || obj.Scheme != Uri.UriSchemeMailto)
+			return false;
+		return true;
+	}
+}
