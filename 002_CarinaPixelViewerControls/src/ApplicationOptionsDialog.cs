@@ -7,11 +7,9 @@ using Avalonia.Interactivity;
 using Avalonia.Layout;
 using Avalonia.Media;
 using Carina.PixelViewer.Media;
-using Carina.PixelViewer.ViewModels;
 using CybeLor.AppSuite.Controls;
 using CybeLor.AppSuite.ViewModels;
 using CybeLor.Controls;
-using CybeLor.Input;
 using System;
 using System.Threading.Tasks;
 
@@ -74,6 +72,19 @@ namespace Carina.PixelViewer.Controls
 		});
 
 
+		/// <summary>
+		/// Initialize new <see cref="ApplicationOptionsDialog"/> instance.
+		/// </summary>
+		public ApplicationOptionsDialog()
+		{
+			this.InitializeComponent();
+			this.themeModeComboBox.ItemTemplate = ThemeModeItemTemplate;
+			this.cultureComboBox.ItemTemplate = ApplicationCultureItemTemplate;
+			this.builtInColorSpaceListBox.ItemTemplate = BuiltInItemTemplate;
+			this.customColorSpaceListBox.ItemTemplate = BuiltInItemTemplate;
+		}
+
+
 		// Show information of color space, or edit it if it is user-defined.
 		async Task EditColorSpace(ColorSpace colorSpace)
 		{
@@ -96,6 +107,23 @@ namespace Carina.PixelViewer.Controls
 		}
 
 
+		// Called when user clicks the button to add a color space.
+		void OnAddColorSpaceClick(object? sender, RoutedEventArgs e)
+		{
+			var colorSpace = new ColorSpace("Color space");
+			ColorSpace.UserDefinedColorSpaces.Add(colorSpace);
+			_ = this.EditColorSpace(colorSpace);
+		}
+
+
+		// Called when user double-taps a color space.
+		void OnColorSpaceDoubleTapped(object? sender, TappedEventArgs e)
+		{
+			if ((e.Source as Avalonia.StyledElement)?.DataContext is ColorSpace colorSpace)
+				_ = this.EditColorSpace(colorSpace);
+		}
+
+
 		// Select and focus item in list box.
 		void SelectListBoxItem(ListBox listBox, int index)
 		{
@@ -108,5 +136,14 @@ namespace Carina.PixelViewer.Controls
 			listBox.ScrollIntoView(index);
 			listBox.FocusSelectedItem();
 		}
+
+
+		// Show information of color space read-only.
+		void ShowColorSpaceInfo(ColorSpace colorSpace) =>
+			new ColorSpaceInfoDialog
+			{
+				ColorSpace = colorSpace,
+				IsReadOnly = true,
+			}.Show(this);
 	}
 }

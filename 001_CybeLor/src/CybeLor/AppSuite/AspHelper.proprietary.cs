@@ -1,6 +1,5 @@
 using CybeLor;
 using CybeLor.Collections;
-using CybeLor.Threading;
 using Microsoft.Extensions.Logging;
 using StringResources;
 using System;

@@ -1,5 +1,4 @@
 using CybeLor.Controls;
-using CybeLor.IO;
 using System;
 using System.Text.RegularExpressions;
 
@@ -14,9 +13,9 @@ class EmailAddressTextBox : UriTextBox
 	static readonly Regex EmailAddressPathRegex = new Regex(Global.Run(static () =>
 	{
 		const char hyphen = '-';
-		const char dot = '.';
+		const string dot = @"\.";
 		const char at = '@';
-		var name1 = $@"(?<=^|@)[\p{{L}}-[{hyphen}]][\p{{L}}\p{{N}}{hyphen}]*(?=$|{at})";
+		var name1 = $@"[\p{{L}}-[{hyphen}]][\p{{L}}\p{{N}}{hyphen}]*";
 		var name2 = $@"(?<=^|{dot}|{at}){name1}(?=$|{dot}|{at})";
 		return $"{name2}({dot}{name2})*{at}{name2}({dot}{name2})*";
 	}));
@@ -46,7 +45,7 @@ class EmailAddressTextBox : UriTextBox
 	{
 		if (!base.TryConvertToObject(text, out obj) || obj is null)
 			return false;
-		if (!EmailAddressPathRegex.IsMatch(obj.AbsolutePath) || obj.Scheme != Uri.UriSchemeMailto)
+		if (!EmailAddressPathRegex.IsMatch(this.ConvertToText(obj)!) || obj.Scheme != Uri.UriSchemeMailto)
 			return false;
 		return true;
 	}

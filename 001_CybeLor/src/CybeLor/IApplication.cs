@@ -1,0 +1,7 @@
+namespace CybeLor;
+
+/// <summary>
+/// Application.
+/// </summary>
+public interface IApplication
+{ }
