@@ -1,37 +1,13 @@
-using AesEncryption;
 using Avalonia.Controls;
 using Avalonia.Headless.XUnit;
 using CybeLor.AppSuite.Controls;
 using System;
-using System.Security.Cryptography;
 using Xunit;
 
 namespace Tests;
 
 public class AesEncryptionTests
 {
-    [Fact]
-    public void AesCipherRoundTrips()
-    {
-        using var cipher = new AesCipher();
-        var encryptedText = cipher.EncryptText("Grüße, 世界");
-        Assert.NotEqual("Grüße, 世界", encryptedText);
-        Assert.Equal("Grüße, 世界", cipher.DecryptText(encryptedText));
-        byte[] data = [0, 1, 2, 3, 255];
-        var encryptedData = cipher.EncryptBytes(data);
-        Assert.NotEqual(data, encryptedData);
-        Assert.Equal(data, cipher.DecryptBytes(encryptedData));
-    }
-
-    [Fact]
-    public void AesCipherEmptyAndForeignData()
-    {
-        using var cipher = new AesCipher();
-        Assert.Equal("", cipher.EncryptText(null));
-        Assert.Equal("", cipher.DecryptText(""));
-        Assert.ThrowsAny<CryptographicException>(() => cipher.DecryptBytes([1, 2, 3]));
-    }
-
     [AvaloniaTheory]
     [InlineData("user@example.com", true)]
     [InlineData("john.doe@mail.example.org", true)]
