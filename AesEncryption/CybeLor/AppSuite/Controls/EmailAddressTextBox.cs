@@ -15,9 +15,9 @@ class EmailAddressTextBox : UriTextBox
 		const char hyphen = '-';
 		const string dot = @"\.";
 		const char at = '@';
-		var name1 = $@"[\p{{L}}-[{hyphen}]][\p{{L}}\p{{N}}{hyphen}]*";
-		var name2 = $@"(?<=^|{dot}|{at}){name1}(?=$|{dot}|{at})";
-		return $"{name2}({dot}{name2})*{at}{name2}({dot}{name2})*";
+		var namePart = $@"[\p{{L}}-[{hyphen}]][\p{{L}}\p{{N}}{hyphen}]*";
+		var delimitedNamePart = $@"(?<=^|{dot}|{at}){namePart}(?=$|{dot}|{at})";
+		return $"{delimitedNamePart}({dot}{delimitedNamePart})*{at}{delimitedNamePart}({dot}{delimitedNamePart})*";
 	}));
 
 
